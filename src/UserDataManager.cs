@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps the player's data in one file under Application.persistentDataPath.
+/// </summary>
+public class UserDataManager : MonoBehaviour
+{
+    private const string itsFileName = "UserData.bin";
+
+    /// <summary>
+    /// Returns null when nothing has been saved.
+    /// </summary>
+    public byte[] ReadBytes()
+    {
+        byte[] theBytes = null;
+
+        if (System.IO.File.Exists(GetPath()) == true)
+        {
+            theBytes = System.IO.File.ReadAllBytes(GetPath());
+        }
+
+        return theBytes;
+    }
+
+    public void WriteBytes(byte[] theBytes)
+    {
+        System.IO.File.WriteAllBytes(GetPath(), theBytes);
+    }
+
+    private string GetPath()
+    {
+        return System.IO.Path.Combine(Application.persistentDataPath, itsFileName);
+    }
+}

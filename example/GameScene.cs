@@ -10,6 +10,7 @@ public static class GameScene
     public static readonly string[] itsButtonNames = { "Quit", "Help", "Record", "Start", "Audio", "WinSize" };
     public static Button[] itsButtons = new Button[6];
     public static Transform itsGameCells;
+    public static GameObject itsFieldGuard;
     public static Text itsRemainText;
     public static Text itsScoreText;
     public static Text itsResultText;
@@ -50,7 +51,7 @@ public static class GameScene
         Set(theProvider, "itsButtonSprites", theButtonSprites);
 
         // Over the whole board, in front of the cells (lower z).
-        GameObject theGuard = Make("FieldGuard", null);
+        GameObject theGuard = itsFieldGuard = Make("FieldGuard", null);
         theGuard.transform.localPosition = new Vector3(9.5f, 9.5f, -1.0f);
         theGuard.AddComponent<BoxCollider2D>().size = new Vector2(20.0f, 20.0f);
         theGuard.SetActive(false);

@@ -2,8 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Sends mouse buttons 0 to 2 to the MouseClickReceiver of the collider under the pointer. A
-/// collider with no receiver swallows the event: that is how the field guard blocks the cells
-/// while a chain runs.
+/// collider with no receiver swallows the event, as the field guard does.
 /// </summary>
 public class MouseClickDispatcher : MonoBehaviour
 {

@@ -23,7 +23,6 @@ public class GameObject : Object
     public void SetActive(bool theActive)
     {
         itsActive = theActive;
-        SceneHost.Wake();
     }
 
     /// <summary>

@@ -4,9 +4,8 @@ using System.Reflection;
 
 namespace UnityEngine;
 /// <summary>
-/// Loads a scene, runs its frames, moves and presses the pointer, and sets serialized fields as
-/// a scene file does. Each frame runs Start where due, Update, the coroutines, then takes out
-/// destroyed components.
+/// The host's own part: loads a scene, runs frames, presses the pointer, and sets serialized
+/// fields as a scene file does.
 /// </summary>
 public static class SceneHost
 {
@@ -92,8 +91,7 @@ public static class SceneHost
     }
 
     /// <summary>
-    /// Awake for each script of an active object in the scene that has not had it; while a
-    /// scene loads, none.
+    /// Awake for the scripts of active objects that have not had it, but not while a scene loads.
     /// </summary>
     internal static void Wake()
     {
@@ -156,8 +154,7 @@ public static class SceneHost
     }
 
     /// <summary>
-    /// The scripts of active objects in the scene; with theAwoken, only the enabled ones that had
-    /// Awake.
+    /// The scripts of active objects; with theAwoken, the enabled ones that had Awake.
     /// </summary>
     private static List<MonoBehaviour> Scripts(bool theAwoken)
     {

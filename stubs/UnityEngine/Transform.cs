@@ -22,11 +22,6 @@ public class Transform : Component
     /// </summary>
     public void SetParent(Transform theParent)
     {
-        if (parent != null)
-        {
-            parent.itsChildren.Remove(this);
-        }
-
         parent = theParent;
         theParent.itsChildren.Add(this);
     }

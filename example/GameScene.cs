@@ -51,10 +51,10 @@ public static class GameScene
         Set(theProvider, "itsButtonSprites", theButtonSprites);
 
         // Over the whole board, in front of the cells (lower z).
-        GameObject theGuard = itsFieldGuard = Make("FieldGuard", null);
-        theGuard.transform.localPosition = new Vector3(9.5f, 9.5f, -1.0f);
-        theGuard.AddComponent<BoxCollider2D>().size = new Vector2(20.0f, 20.0f);
-        theGuard.SetActive(false);
+        itsFieldGuard = Make("FieldGuard", null);
+        itsFieldGuard.transform.localPosition = new Vector3(9.5f, 9.5f, -1.0f);
+        itsFieldGuard.AddComponent<BoxCollider2D>().size = new Vector2(20.0f, 20.0f);
+        itsFieldGuard.SetActive(false);
 
         GameObject theFrame = Make("FieldFrame", null);
         theFrame.AddComponent<FieldFrameSetup>();
@@ -110,7 +110,7 @@ public static class GameScene
 
         Set(theMasterController, "itsMarginCameraFader", theMarginFader);
         Set(theField, "itsCellPrefab", theCell);
-        Set(theField, "itsFieldGuard", theGuard);
+        Set(theField, "itsFieldGuard", itsFieldGuard);
         Set(theField, "itsRemainDisplay", itsRemainText.gameObject.AddComponent<NumberDisplay>());
         Set(theScore, "itsUserData", theMaster.AddComponent<UserDataManager>());
         Set(theScore, "itsScoreDisplay", itsScoreText.gameObject.AddComponent<NumberDisplay>());
@@ -152,10 +152,11 @@ public static class GameScene
     /// </summary>
     public static char GetCellMark(int theColumn, int theRow)
     {
-        Transform theArrow = GetCell(theColumn, theRow).Find("GameCellArrow");
+        Transform theCell = GetCell(theColumn, theRow);
+        Transform theArrow = theCell.Find("GameCellArrow");
         char theMark = "^<v>"[(int)theArrow.localEulerAngles.z / 90];
 
-        if (GetCell(theColumn, theRow).GetComponent<SpriteRenderer>().enabled == false)
+        if (theCell.GetComponent<SpriteRenderer>().enabled == false)
         {
             theMark = ' ';
         }

@@ -12,11 +12,12 @@ public class UserDataManager : MonoBehaviour
     /// </summary>
     public byte[] ReadBytes()
     {
+        string thePath = GetPath();
         byte[] theBytes = null;
 
-        if (System.IO.File.Exists(GetPath()) == true)
+        if (System.IO.File.Exists(thePath) == true)
         {
-            theBytes = System.IO.File.ReadAllBytes(GetPath());
+            theBytes = System.IO.File.ReadAllBytes(thePath);
         }
 
         return theBytes;

@@ -43,12 +43,12 @@ public class GameFieldController : MonoBehaviour
 
         for (j = 0; j < 20; j++)
         {
-            thePosition.y = (float)j;
+            thePosition.y = j;
 
             for (i = 0; i < 20; i++)
             {
                 k = j * 20 + i;
-                thePosition.x = (float)i;
+                thePosition.x = i;
 
                 theObject = Instantiate(itsCellPrefab, theParent);
                 theObject.name = "GameCell_" + k.ToString("D3");
@@ -252,7 +252,7 @@ public class GameFieldController : MonoBehaviour
         if (0 < theCutCount)
         {
             itsScoreManager.AddScore(theCutCount * theCutCount);
-            itsCutRemain = itsCutRemain + Mathf.FloorToInt(Mathf.Sqrt((float)theCutCount));
+            itsCutRemain = itsCutRemain + Mathf.FloorToInt(Mathf.Sqrt(theCutCount));
             itsRemainDisplay.SetValue(itsCutRemain);
 
             itsGameBusyTime = Time.time + 1.5f;

@@ -24,9 +24,9 @@ public class GameFieldController : MonoBehaviour
     private float itsGameBusyTime;
     private bool itsGameEndFlag;
     private enumFieldPhase itsPhase;
-    private System.Action itsGameEnd1Signal;
-    private System.Action itsGameEnd2Signal;
-    private System.Action itsGameEnd3Signal;
+    private System.Action itsGameEndSignal;
+    private System.Action itsGameEndingSignal;
+    private System.Action itsGameEndedSignal;
 
     private void Awake()
     {
@@ -190,18 +190,18 @@ public class GameFieldController : MonoBehaviour
     {
         yield return new WaitWhile(() => Time.time < itsGameBusyTime);
 
-        itsGameEnd1Signal();
+        itsGameEndSignal();
 
         itsScoreManager.GameEnd(itsCutRemain);
 
         yield return new WaitForSeconds(0.5f);
 
-        itsGameEnd2Signal();
+        itsGameEndingSignal();
 
         yield return new WaitForSeconds(3.0f);
 
         itsPhase = enumFieldPhase.STANDBY;
-        itsGameEnd3Signal();
+        itsGameEndedSignal();
     }
 
     /// <summary>
@@ -308,10 +308,10 @@ public class GameFieldController : MonoBehaviour
         return theResult;
     }
 
-    public void SetDelegate(System.Action theGameEnd1Signal, System.Action theGameEnd2Signal, System.Action theGameEnd3Signal)
+    public void SetDelegate(System.Action theGameEndSignal, System.Action theGameEndingSignal, System.Action theGameEndedSignal)
     {
-        itsGameEnd1Signal = theGameEnd1Signal;
-        itsGameEnd2Signal = theGameEnd2Signal;
-        itsGameEnd3Signal = theGameEnd3Signal;
+        itsGameEndSignal = theGameEndSignal;
+        itsGameEndingSignal = theGameEndingSignal;
+        itsGameEndedSignal = theGameEndedSignal;
     }
 }

@@ -57,8 +57,8 @@ public class GameFieldController : MonoBehaviour
             }
         }
 
-        // Direction 0 points to the row below (k - 20), 1 to the column left, 2 to the row above,
-        // 3 to the column right; each cell registers itself as that neighbour of the cell next to
+        // Direction 0 points to the row above (k + 20), 1 to the column right, 2 to the row below,
+        // 3 to the column left; each cell registers itself as that neighbour of the cell next to
         // it.
         for (j = 0; j < 20; j++)
         {
@@ -104,7 +104,7 @@ public class GameFieldController : MonoBehaviour
         }
 
         // Activates the outer ring: row 0, row 19, and columns 19 and 0 (index 20 + i * 20 is
-        // column 0 of rows 1..19). Corners are covered more than once, which Activate ignores.
+        // column 0 of rows 1..19).
         for (i = 0; i < 19; i++)
         {
             itsGameCells[i].Activate();
